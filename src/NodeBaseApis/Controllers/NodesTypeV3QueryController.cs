@@ -22,6 +22,8 @@ namespace GALREVAN.FileManagementService.NodeBaseApis.Controllers
     [ApiVersion("3.0")]
     [Route("v{api-version:apiVersion}/nodes-query")]
     [ApiController]
+    // NodesV3QueryController answers these routes.
+    [NonController]
     public class NodesTypeV3QueryController : NodeControllerBase
     {
         private readonly INodeBaseService _nodeBaseService;
