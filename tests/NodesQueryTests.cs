@@ -41,11 +41,11 @@ namespace GALREVAN.FileManagementService.Tests
             return (response.StatusCode, await response.Content.ReadFromJsonAsync<JsonElement>());
         }
 
-        private static async Task<string?[]> Names(string url, object body, bool superUser = false)
+        private static async Task<string[]> Names(string url, object body, bool superUser = false)
         {
             var (status, answer) = await Post(url, body, superUser);
             Assert.Equal(HttpStatusCode.OK, status);
-            return answer.GetProperty("data").GetProperty("content").EnumerateArray().Select(n => n.GetProperty("name").GetString()).ToArray();
+            return answer.GetProperty("data").GetProperty("content").EnumerateArray().Select(n => n.GetProperty("name").GetString()!).ToArray();
         }
 
         [Fact]
