@@ -14,7 +14,8 @@ namespace GALREVAN.Framework.Common.Extensions
         /// </summary>
         public static Pagination<T> GetPaged<T>(this IEnumerable<T> source, int page, int size, string? orderBy)
         {
-            var query = source.AsQueryable();
+            var items = source.ToList();
+            var query = items.AsQueryable();
             if (!string.IsNullOrEmpty(orderBy))
             {
                 query = query.OrderBy(orderBy);
@@ -24,7 +25,7 @@ namespace GALREVAN.Framework.Common.Extensions
                 Content = query.Skip((page - 1) * size).Take(size).ToList(),
                 CurrentPage = page,
                 PageSize = size,
-                TotalRecords = query.Count()
+                TotalRecords = items.Count
             };
         }
     }
