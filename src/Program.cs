@@ -7,7 +7,7 @@ builder.Services.AddApiVersioning();
 builder.Services.AddControllers();
 builder.Services.AddSingleton<INodeRepository, CachedNodeRepository>();
 builder.Services.AddSingleton<INodeService, NodeService>();
-builder.Services.AddSingleton<INodeChangedBoastcaster, NodeChangedBoastcaster>();
+builder.Services.AddSingleton<INodeChangedBroadcaster, NodeChangedBroadcaster>();
 builder.Services.AddSingleton<IHttpRequestHelper, HttpRequestHelper>();
 
 var app = builder.Build();

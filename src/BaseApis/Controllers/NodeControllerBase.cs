@@ -15,12 +15,12 @@ namespace GALREVAN.FileManagementService.BaseApis.Controllers
         private readonly ILogger _logger;
         private readonly IHttpRequestHelper? _httpRequestHelper;
 
-        protected NodeControllerBase(INodeService nodeService, INodeChangedBoastcaster nodeChangedBoastcaster, ILogger logger)
-            : this(nodeService, nodeChangedBoastcaster, null, logger)
+        protected NodeControllerBase(INodeService nodeService, INodeChangedBroadcaster nodeChangedBroadcaster, ILogger logger)
+            : this(nodeService, nodeChangedBroadcaster, null, logger)
         {
         }
 
-        protected NodeControllerBase(INodeService nodeService, INodeChangedBoastcaster nodeChangedBoastcaster, IHttpRequestHelper? httpRequestHelper, ILogger logger)
+        protected NodeControllerBase(INodeService nodeService, INodeChangedBroadcaster nodeChangedBroadcaster, IHttpRequestHelper? httpRequestHelper, ILogger logger)
         {
             _nodeService = nodeService;
             _httpRequestHelper = httpRequestHelper;

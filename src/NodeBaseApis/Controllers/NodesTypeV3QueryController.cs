@@ -31,8 +31,8 @@ namespace GALREVAN.FileManagementService.NodeBaseApis.Controllers
         public NodesTypeV3QueryController(INodeBaseService nodeBaseService,
                                             INodeService nodeService,
                                             INodeRepository nodeRepository,
-                                            INodeChangedBoastcaster nodeChangedBoastcaster,
-                                            ILogger<NodesTypeController> logger) : base(nodeService, nodeChangedBoastcaster, logger)
+                                            INodeChangedBroadcaster nodeChangedBroadcaster,
+                                            ILogger<NodesTypeController> logger) : base(nodeService, nodeChangedBroadcaster, logger)
         {
             _nodeBaseService = nodeBaseService;
             _nodeRepository = nodeRepository;

@@ -34,10 +34,10 @@ namespace GALREVAN.FileManagementService.NodeBaseApis.Controllers
         public NodesV3QueryController
         (
             INodeService nodeService,
-            INodeChangedBoastcaster nodeChangedBoastcaster,
+            INodeChangedBroadcaster nodeChangedBroadcaster,
             IHttpRequestHelper httpRequestHelper,
             ILogger<NodesTypeController> logger
-        ) : base(nodeService, nodeChangedBoastcaster, httpRequestHelper, logger)
+        ) : base(nodeService, nodeChangedBroadcaster, httpRequestHelper, logger)
         {
             _nodeService = nodeService;
         }

@@ -3,7 +3,7 @@ namespace GALREVAN.FileManagementService.BaseApis
     /// <summary>
     /// The broadcaster the controllers are given; the queries change no node, so it sends nothing.
     /// </summary>
-    public class NodeChangedBoastcaster : INodeChangedBoastcaster
+    public class NodeChangedBroadcaster : INodeChangedBroadcaster
     {
     }
 }

@@ -3,7 +3,7 @@ namespace GALREVAN.FileManagementService.BaseApis
     /// <summary>
     /// Tells listeners that nodes changed; the node queries call none of its members.
     /// </summary>
-    public interface INodeChangedBoastcaster
+    public interface INodeChangedBroadcaster
     {
     }
 }
