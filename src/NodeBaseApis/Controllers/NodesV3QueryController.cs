@@ -46,7 +46,7 @@ namespace GALREVAN.FileManagementService.NodeBaseApis.Controllers
         /// GET ALL NODES BY ANY CONDITION
         /// </summary>
         [HttpPost]
-        [ProducesResponseType(typeof(ResponsePagination<NodeFullResponseModel>), 200)]
+        [ProducesResponseType(typeof(ResponsePagination<NodeFullResponseModel>), StatusCodes.Status200OK)]
         public async Task<IActionResult> GetAllNodes([FromBody] NodeQueryModel queryModel, [FromQuery] int page = 1, [FromQuery] int size = 20)
         {
             // ExecuteFunction supplies the calling actor and an optional app id, and the returned
@@ -88,7 +88,7 @@ namespace GALREVAN.FileManagementService.NodeBaseApis.Controllers
         /// GET ALL NODES BY ANY CONDITION
         /// </summary>
         [HttpPost("{type}")]
-        [ProducesResponseType(typeof(ResponsePagination<NodeFullResponseModel>), 200)]
+        [ProducesResponseType(typeof(ResponsePagination<NodeFullResponseModel>), StatusCodes.Status200OK)]
         public async Task<IActionResult> GetAllNodes(string type, [FromBody] NodeQueryModel queryModel, [FromQuery] int page = 1, [FromQuery] int size = 20)
         {
             // Same flow as the untyped query, but with the item type taken from the route.
