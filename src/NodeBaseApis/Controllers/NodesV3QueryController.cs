@@ -53,7 +53,7 @@ namespace GALREVAN.FileManagementService.NodeBaseApis.Controllers
             // page is wrapped in the response; see the ProducesResponseType above.
             return await ExecuteFunction<Pagination<NodeFullResponseModel>>(async (actor, appId) => {
                 // An explicit app id wins; otherwise the caller's own application is searched.
-                var _appId = appId ?? actor.ApplicationId;
+                var applicationId = appId ?? actor.ApplicationId;
             
                 // Validate page size
                 if (size > MAX_PAGE_SIZE)
@@ -77,7 +77,7 @@ namespace GALREVAN.FileManagementService.NodeBaseApis.Controllers
                 }
 
                 // Call service
-                var entities = await _nodeService.GetNodesByUserAsync(_appId, actor, queryModel);
+                var entities = await _nodeService.GetNodesByUserAsync(applicationId, actor, queryModel);
 
                 // Mapping entities to models and return
                 return entities.AutoMap<NodeEntity, NodeFullResponseModel>();
@@ -93,7 +93,7 @@ namespace GALREVAN.FileManagementService.NodeBaseApis.Controllers
         {
             // Same flow as the untyped query, but with the item type taken from the route.
             return await ExecuteFunction<Pagination<NodeFullResponseModel>>(async (actor, appId) => {
-                var _appId = appId ?? actor.ApplicationId;
+                var applicationId = appId ?? actor.ApplicationId;
             
                 // Validate page size
                 if (size > MAX_PAGE_SIZE)
@@ -115,7 +115,7 @@ namespace GALREVAN.FileManagementService.NodeBaseApis.Controllers
                 }
 
                 // Call service
-                var entities = await _nodeService.GetNodesByUserAsync(_appId, actor, queryModel);
+                var entities = await _nodeService.GetNodesByUserAsync(applicationId, actor, queryModel);
 
                 // Mapping entities to models and return
                 return entities.AutoMap<NodeEntity, NodeFullResponseModel>();
