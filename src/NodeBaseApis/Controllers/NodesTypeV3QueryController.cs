@@ -71,10 +71,9 @@ namespace GALREVAN.FileManagementService.NodeBaseApis.Controllers
                     // The same predicate builder as the repository is reused so non-super users
                     // get matching filter semantics on the in-memory list.
                     var predicateBuilder = CachedNodeRepository.BuildQuery(applicationId, nodeQueryModel);
-                    var nodeEntityTemp = result.Where(predicateBuilder);
                     // The fallbacks of 1 and 20 mirror the action defaults; after the assignments
                     // above these values are never null here.
-                    var nodes = nodeEntityTemp.GetPaged(nodeQueryModel.CurrentPage ?? 1, nodeQueryModel.PageSize ?? 20, orderBy);
+                    var nodes = result.Where(predicateBuilder).GetPaged(nodeQueryModel.CurrentPage ?? 1, nodeQueryModel.PageSize ?? 20, orderBy);
 
                     return AutoMapperUtils.AutoMap<NodeEntity, NodeBaseResponseModel>(nodes);
                 }
@@ -108,8 +107,7 @@ namespace GALREVAN.FileManagementService.NodeBaseApis.Controllers
 
                     var orderBy = QueryUtils.FormatSortInput(nodeQueryModel.Sort);
                     var predicateBuilder = CachedNodeRepository.BuildQuery(applicationId, nodeQueryModel);
-                    var nodeEntityTemp = result.Where(predicateBuilder);
-                    var nodes = nodeEntityTemp.GetPaged(nodeQueryModel.CurrentPage ?? 1, nodeQueryModel.PageSize ?? 20, orderBy);
+                    var nodes = result.Where(predicateBuilder).GetPaged(nodeQueryModel.CurrentPage ?? 1, nodeQueryModel.PageSize ?? 20, orderBy);
 
                     return AutoMapperUtils.AutoMap<NodeEntity, NodeBaseResponseModel>(nodes);
                 }
